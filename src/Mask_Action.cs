@@ -13,6 +13,7 @@ public class Mask_Action : Basic_Action
 
     void Awake()
     {
+        parent_comp = transform.root.GetComponent<Player_Comp>();
         action_ongoing = false;
     }
 }
