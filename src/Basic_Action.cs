@@ -53,6 +53,7 @@ public class Basic_Action : MonoBehaviour
         StartCoroutine("count_time_countup");
         yield return new WaitForSeconds(wait_time);
         action_ongoing = false;
+        parent_comp.check_after_each_action();
         // Only AI comps chain straight into their next decision after wait_time.
         if (transform.root.GetComponent<Basic_AI>())
         {
