@@ -145,7 +145,6 @@ public static class Scenes
         for (int i = 0; i < 5; i++)
         {
             var b = c.buttons[i] = button(actions[i], c.gameObject, null);
-            b.interactable = sp_button_active[i] == 0;
             if (keyboard) b.onClick = () => c.buttoned(b);
             Basic_Action a = i switch
             {
@@ -164,6 +163,7 @@ public static class Scenes
             if (a is Attack_Action attack) attack.pene_val = 0.3f;
         }
         c.prev_button = c.buttons[0];
+        c.check_after_each_action();
         return c;
     }
 }
