@@ -184,10 +184,11 @@ public class Basic_AI : MonoBehaviour
             curr_action[1] = reinforce_priority + (int)(((target_comp.strength - (float)self_comp.shield) * (float)curr_personality[1]) * 0.33f);
         }
 
-        // Disabled buttons get score 0 so they can never win the selection.
+        // Buttons that are not interactable (e.g. locked by sp) get score 0 so they can never win
+        // the selection, stale scores included.
         for (int i = 0; i < 5; i++)
         {
-            if (!buttons[i].enabled)
+            if (!buttons[i].interactable)
             {
                 curr_action[i] = 0;
             }

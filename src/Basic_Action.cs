@@ -20,8 +20,14 @@ public class Basic_Action : MonoBehaviour
     public void stop_ongoing_coroutine()
     {
         // Stops by string name, so this only stops text_anim when it was started by name as in
-        // start_coroutine.
+        // start_coroutine. A stopped action is no longer ongoing and its cooldown starts again.
         StopCoroutine("text_anim");
+        if (action_ongoing)
+        {
+            action_ongoing = false;
+            StopCoroutine("count_time_countup");
+            StartCoroutine("count_time_countup");
+        }
     }
     public void start_coroutine(Button prev_button)
     {

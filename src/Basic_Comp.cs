@@ -28,9 +28,11 @@ public class Basic_Comp : MonoBehaviour
     public void check_after_each_action()        //if min requirement of any button is satisfied, make that button interactable
     {
 
-        // Each button is unlocked while sp meets its own threshold in sp_button_active.
+        // Each button is unlocked while sp meets its own threshold in sp_button_active; null slots
+        // are skipped as in disable_comp.
         for (int i = 0; i < 5; i++)
         {
+            if (buttons[i] == null) continue;
             if (sp >= sp_button_active[i])
                 buttons[i].interactable = true;
             else buttons[i].interactable = false;

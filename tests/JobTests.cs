@@ -149,6 +149,10 @@ public class JobTests : Fight
         Assert.Equal(3, player.sp);
         Assert.True(mask.interactable);
         Assert.False(player.buttons[4].interactable);
+        // A comp with fewer than five actions has empty slots.
+        player.buttons[4] = null;
+        player.check_after_each_action();
+        Assert.True(mask.interactable);
     }
 
     [Fact]

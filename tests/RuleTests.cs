@@ -44,7 +44,7 @@ public class RuleTests : Fight
     }
 
     [Fact]
-    public void AI_Reflux_waits_for_three_attacks()
+    public void AI_Reflux_waits_for_three_attacks_and_never_wins_while_locked_by_sp()
     {
         load(2);
         var ai = enemy.GetComponent<Basic_AI>();
@@ -57,5 +57,10 @@ public class RuleTests : Fight
         enemy.attack_count = 3;
         ai.the_next_action();
         Assert.Equal("0%", label(enemy.buttons[4]));
+        // Mask is open at sp 4 but Reflux is locked: its earlier score must not win.
+        enemy.sp = 4;
+        enemy.check_after_each_action();
+        ai.the_next_action();
+        Assert.NotEqual(Basic_AI.AI_state.reflux, ai.curr_AI_state);
     }
 }
