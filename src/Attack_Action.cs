@@ -9,8 +9,8 @@ public class Attack_Action : Basic_Action
 
     public override void do_action()
     {
-        float actual_damage = (float)parent_comp.strength;
-        float shields_away = (float)parent_comp.target.shield;
+        int actual_damage = parent_comp.strength;
+        int shields_away = parent_comp.target.shield;
 
         // A "Standard" target always forces penetration to 0.5, overriding the inspector value.
         if (parent_comp.target.Comp_type == "Standard")
@@ -20,16 +20,16 @@ public class Attack_Action : Basic_Action
 
         // Shield absorbs pene_val of the damage, capped by the shield left. Example: strength 10,
         // pene 0.5, shield 3 gives dm_shield 3 and dm_health 7.
-        if ((int)(pene_val * actual_damage) > (int)shields_away)
+        if ((int)(pene_val * actual_damage) > shields_away)
         {
-            dm_shield = (int)shields_away;
+            dm_shield = shields_away;
         }
         else
         {
             dm_shield = (int)(pene_val * actual_damage);
         }
 
-        dm_health = (int)actual_damage - (int)dm_shield;
+        dm_health = actual_damage - dm_shield;
         print(parent_comp.texts[0].text
             + " attacked "
             + parent_comp.target.texts[0].text

@@ -107,25 +107,25 @@ public class Basic_AI : MonoBehaviour
         switch (change_to)
         {
             case "reinforce":
-                curr_AI_state = Basic_AI.AI_state.reinforce;
+                curr_AI_state = AI_state.reinforce;
                 break;
 
             case "attack":
-                curr_AI_state = Basic_AI.AI_state.attack;
+                curr_AI_state = AI_state.attack;
                 break;
 
             case "mask":
-                curr_AI_state = Basic_AI.AI_state.mask;
+                curr_AI_state = AI_state.mask;
                 break;
 
             case "scan":
-                curr_AI_state = Basic_AI.AI_state.scan;
+                curr_AI_state = AI_state.scan;
                 break;
             case "reflux":
-                curr_AI_state = Basic_AI.AI_state.reflux;
+                curr_AI_state = AI_state.reflux;
                 break;
             case "idle":
-                curr_AI_state = Basic_AI.AI_state.idle;
+                curr_AI_state = AI_state.idle;
                 break;
         }
         the_next_action();
@@ -141,17 +141,17 @@ public class Basic_AI : MonoBehaviour
         }
         else
         {
-            curr_action[0] = attack_priority + (int)(((self_comp.strength - (float)target_comp.shield) * (float)curr_personality[0]) * 0.33f);
+            curr_action[0] = attack_priority + (int)((self_comp.strength - target_comp.shield) * curr_personality[0] * 0.33f);
         }
 
         if (buttons[4].interactable)
         {
             // Reflux is scored higher when the enemy shield outweighs own strength and own health
             // leads.
-            curr_action[4] = (reflux_priority + (((target_comp.shield - self_comp.strength) + (self_comp.health - target_comp.health))));
+            curr_action[4] = reflux_priority + (target_comp.shield - self_comp.strength) + (self_comp.health - target_comp.health);
             // Positive when enemy strength exceeds own shield share plus health; the mask score
             // below reads this.
-            enemy_strength_threshold = target_comp.strength - (int)((float)self_comp.shield * 0.33f) - self_comp.health;
+            enemy_strength_threshold = target_comp.strength - (int)(self_comp.shield * 0.33f) - self_comp.health;
         }
 
         if (buttons[3].interactable)
@@ -161,7 +161,7 @@ public class Basic_AI : MonoBehaviour
             // buttons[3].
             if (enemy_strength_threshold >= 0)
             {
-                curr_action[2] = (mask_priority + (int)curr_personality[3]) + some_positive_num;
+                curr_action[2] = mask_priority + curr_personality[3] + some_positive_num;
             }
             else
             {
@@ -181,7 +181,7 @@ public class Basic_AI : MonoBehaviour
         }
         else
         {
-            curr_action[1] = reinforce_priority + (int)(((target_comp.strength - (float)self_comp.shield) * (float)curr_personality[1]) * 0.33f);
+            curr_action[1] = reinforce_priority + (int)((target_comp.strength - self_comp.shield) * curr_personality[1] * 0.33f);
         }
 
         // Buttons that are not interactable (e.g. locked by sp) get score 0 so they can never win
