@@ -59,7 +59,7 @@ public class Basic_Comp : MonoBehaviour
         // Assumes all six texts are assigned.
         for (int i = 0; i < 6; i++)
         {
-            texts[i].GetComponent<Text>().color = Color.red;
+            texts[i].color = Color.red;
         }
         for (int i = 0; i < 5; i++)
         {
@@ -91,12 +91,12 @@ public class Basic_Comp : MonoBehaviour
 
             for (int i = 0; i < 5; i++)
             {
-                texts[i].GetComponent<Text>().color = Color.red;
+                texts[i].color = Color.red;
             }
             yield return new WaitForSeconds(time_after_alert / 6);
             for (int i = 0; i < 5; i++)
             {
-                texts[i].GetComponent<Text>().color = new Color32(0, 217, 61, 255);
+                texts[i].color = new Color32(0, 217, 61, 255);
             }
         }
         // Assumes the root has a Basic_AI; it is re-enabled after the alert flash.
@@ -110,15 +110,15 @@ public class Basic_Comp : MonoBehaviour
     {
         if (hp < 0)
         {
-            texts[texts_i].GetComponent<Text>().color = Color.red;
+            texts[texts_i].color = Color.red;
         }
         else
         {
-            texts[texts_i].GetComponent<Text>().color = Color.yellow;
+            texts[texts_i].color = Color.yellow;
         }
             
         yield return new WaitForSeconds(time_after_alert / 6);
-        texts[texts_i].GetComponent<Text>().color = new Color32(0, 217, 61, 255);
+        texts[texts_i].color = new Color32(0, 217, 61, 255);
     }
 
     public void self_buff_counting()
@@ -131,7 +131,7 @@ public class Basic_Comp : MonoBehaviour
             if (!target.alerted && target.GetComponent<Basic_AI>() != null)
             {
                 print("target will be alerted");
-                target.GetComponent<Player_Comp>().StartCoroutine("comp_alerted");
+                target.StartCoroutine("comp_alerted");
                 self_buff_count = 0;
             }
         }

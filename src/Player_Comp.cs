@@ -32,14 +32,14 @@ public class Player_Comp : Basic_Comp
         // running.
         if (GetComponent<Basic_AI>() == null)
         {
-            g_con.GetComponent<GameController>().win_condition();
+            g_con.win_condition();
             disable_comp();
         }
     }
 
     public void after_loss()
     {
-        g_con.GetComponent<GameController>().loss_condition();
+        g_con.loss_condition();
         disable_comp();
     }
 
@@ -61,7 +61,7 @@ public class Player_Comp : Basic_Comp
         if (!alerted && transform.root.GetComponent<Basic_AI>() != null)
         {
             alerted = true;
-            print((texts[0].text).ToString() + " is Alerted");
+            print(texts[0].text + " is Alerted");
             StartCoroutine("comp_alerted");
         }
 
@@ -79,8 +79,8 @@ public class Player_Comp : Basic_Comp
 
                 if (health <= 0)
                 {
-                    print((texts[0].text).ToString() + " is dead");
-                    texts[0].text = (texts[0].text).ToString() + " is Offline";
+                    print(texts[0].text + " is dead");
+                    texts[0].text = texts[0].text + " is Offline";
                     // Loss is handled before the winner is notified, and both disable their comps.
                     after_loss();
                     target.after_win();
