@@ -72,11 +72,11 @@ public class Basic_AI : MonoBehaviour
         int value;
     }
 
-    public void change_personality(int a)
+    public void change_personality(int personality)
     {
         for (int i = 0; i < 5; i++)
         {
-            curr_personality[i] = personalities[i, a];
+            curr_personality[i] = personalities[i, personality];
         }
     }
 

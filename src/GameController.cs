@@ -29,7 +29,7 @@ public class GameController : MonoBehaviour
         enable_continue_button();
         // Stores buildIndex minus 1 in a static field, so it is lost when the game restarts;
         // Level_selector_manager reads it.
-        GameController.node1_subnode_unlocked = SceneManager.GetActiveScene().buildIndex - 1;
+        node1_subnode_unlocked = SceneManager.GetActiveScene().buildIndex - 1;
     }
     public void loss_condition()
     {
@@ -38,14 +38,13 @@ public class GameController : MonoBehaviour
 
     public void restartgame()
     {
-        int potata = SceneManager.GetActiveScene().buildIndex;
-        SceneManager.LoadScene(potata);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
 
-    public void loadscene(int a)
+    public void loadscene(int build_index)
     {
-        print("Loading Scene " + a);
-        SceneManager.LoadScene(a, LoadSceneMode.Single);
+        print("Loading Scene " + build_index);
+        SceneManager.LoadScene(build_index, LoadSceneMode.Single);
 
     }
 
@@ -62,8 +61,8 @@ public class GameController : MonoBehaviour
     }
 
 
-    public void save_data(int i)
+    public void save_data(int node_modifier)
     {
-        PlayerPrefs.SetInt("node_modifier", i);
+        PlayerPrefs.SetInt("node_modifier", node_modifier);
     }
 }

@@ -21,10 +21,10 @@ public class Node1_manager : MonoBehaviour
     }
 
     /// <summary>
-    /// The argument i is ignored: this always stores 1 under "node_modifier", which
+    /// The argument is ignored: this always stores 1 under "node_modifier", which
     /// Level_Selector_manager reads to show Easy1.
     /// </summary>
-    public void save_data(int i)
+    public void save_data(int node_modifier)
     {
         PlayerPrefs.SetInt("node_modifier", 1);
     }

@@ -12,13 +12,13 @@ public class Player_Comp : Basic_Comp
     /// <summary>
     /// The old action is stopped here, and start_coroutine stops and resets it again.
     /// </summary>
-    public void buttoned(Button butt)
+    public void buttoned(Button button)
     {
         if (prev_button != null)
             prev_button.GetComponent<Basic_Action>().stop_ongoing_coroutine();
 
-        butt.GetComponent<Basic_Action>().start_coroutine(prev_button);
-        prev_button = butt;
+        button.GetComponent<Basic_Action>().start_coroutine(prev_button);
+        prev_button = button;
     }
 
     void Awake()
