@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of shared/jobs.md, in its order.</summary>
+/// <summary>One test for each thing the game does, from attacking to the prototype comp.</summary>
 public class JobTests : Fight
 {
     static readonly Color green = new Color32(0, 217, 61, 255);
